@@ -1,7 +1,7 @@
 using System.Collections;
 
 namespace DragonChat {
-    public class AccessCollection
+    public partial class AccessCollection
     {
         ArrayList _List;
 

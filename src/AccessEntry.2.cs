@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace DragonChat
 {
-    public class AccessEntry
+    public partial class AccessEntry
     {
         private string _entry = string.Empty;
         private string _setby = string.Empty;
@@ -24,6 +24,7 @@ namespace DragonChat
             _level = level;
             _setby = setby;
             _tag = tag;
+            Date = DateTime.Now;
         }
 
         public string Entry

@@ -4,30 +4,15 @@ namespace DragonChat {
     /// <summary>
     /// This class is used for Access List Entries.
     /// </summary>
-    public class AccessEntry
+    public partial class AccessEntry
     {
-        #region Public Methods
-
-        public AccessEntry(string address, string nickname, string level, string timelimit, string reason)
-        {
-            Address = address;
-            Nickname = nickname;
-            Level = level;
-            Timelimit = timelimit;
-            Date = DateTime.Now;
-            Reason = reason;
-        }
-
-        #endregion
-
         #region Public Properties
 
-        public string Address { get; set; }
-        public string Nickname { get; set; }
-        public string Level { get; set; }
-        public string Timelimit { get; set; }
-        public DateTime Date { get; set; }
-        public string Reason { get; set; }
+        public string Address { get { return _entry; } }
+        public string Nickname { get { return SetbyNick; } }
+        public string Timelimit { get { return _duration; } }
+        public DateTime Date { get; private set; }
+        public string Reason { get { return _tag; } }
 
         #endregion
     }

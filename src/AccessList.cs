@@ -199,9 +199,9 @@ namespace DragonChat
 
             if (AddEntryDialog.ShowDialog() == DialogResult.OK)
             {
-                // Sends level, entry and comment separated by spaces, with the comment placed
-                // last.
-                client.SendData("ACCESS " + Client.Channel + " ADD " + AddEntryDialog.Level + " " + AddEntryDialog.Entry + " " + AddEntryDialog.CommentTag);
+                // Sends level and entry, then a duration of 0 (permanent) and the comment after
+                // " : ", the form Client's own ACCESS ADD lines use.
+                client.SendData("ACCESS " + Client.Channel + " ADD " + AddEntryDialog.Level + " " + AddEntryDialog.Entry + " 0 : " + AddEntryDialog.CommentTag);
             }
         }
 

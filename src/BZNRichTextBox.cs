@@ -174,7 +174,7 @@ namespace DragonChat {
 		/// used by the RichTextBox Controll to stop them from redrawing 
 		/// </summary> 
 		/// <param name="m">Windows System Message</param> 
-		protected override void DefWndProc(ref Message m) 
+		protected override void DefWndProc(ref System.Windows.Forms.Message m) 
 		{ 
 			ShowScrollBar(this.Handle, (int)ScrollBarType.SbBoth, false); 
 

@@ -134,7 +134,7 @@ namespace DragonChat {
                 lblOwner.Text = this.ownerkey;
                 lblHost.Text = this.hostkey;
             }
-            if (this.Client.IsHost)
+            else if (this.Client.IsHost)
             {
                 cboCategory.Enabled = false;
                 txtTopic.Enabled = true;

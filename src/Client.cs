@@ -45,6 +45,7 @@ namespace DragonChat {
         private WhisperCollection Whispers = new WhisperCollection();
         private AccessCollection AccessEntries = new AccessCollection();
         private static Setup setup;
+        private static Login login;
         private static AccessList alist;
         private static ChannelManager chanman;
 
@@ -627,11 +628,11 @@ namespace DragonChat {
             }
             if (Email == string.Empty | Password == string.Empty)
             {
-                if (setup == null)
+                if (login == null)
                 {
-                    setup = new Setup(this);
+                    login = new Login(this);
                 }
-                setup.ShowDialog();
+                login.ShowDialog();
                 return;
             }
             moderated = false;

@@ -1,133 +1,185 @@
+/*
+ * Wraps one TCP socket to a chat server. Connect resolves the host and starts an asynchronous
+ * connect; the Connected callback raises OnConnect and starts a receive loop, in which each
+ * DataArrival raises OnDataArrival with the received text and queues the next receive. SendData
+ * writes synchronously on the same socket. Connect, Close and the finalizer all consult the
+ * m_IsConnected flag, and Close raises OnDisconnect. The callbacks, and so the events, run on
+ * thread-pool threads rather than the UI thread.
+ */
 using System;
+using System.Net;
 using System.Net.Sockets;
+using System.Runtime.CompilerServices;
 using System.Text;
+using System.Windows.Forms;
 
 namespace DragonChat {
-    // This class encapsulates a TCP connection
-    public class Connection
-    {
-		#region Data Members
-		private TcpClient socket;   // the underlying socket
-		private NetworkStream stream;
- 
-		public ConnectionHandler OnConnect;	// callback when connection established
-		public ConnectionHandler OnDisconnect;	// callback when connection closing/lost
-		public DataArrivalHandler OnDataArrival;	// callback when data received
+    public class Connection {
+        public delegate void ConnectionHandler();
+        public event ConnectionHandler OnConnect;
+        public event ConnectionHandler OnDisconnect;
 
-		private const int PACKETSIZE = 2048;	// maximum data arrival length
-		#endregion
+        public delegate void DataArrivalHandler(string data);
+        public event DataArrivalHandler OnDataArrival;
 
-		#region Methods
- 
-		// Connect to a remote host
-		// Returns 0 for success, nonzero otherwise
-		public int Connect()
-		{
-			this.socket = new TcpClient();
-			socket.Connect("irc.buzzen.net", 68);
-			this.stream = socket.GetStream();
-			this.stream.ReadTimeout = 10000;
-			this.stream.WriteTimeout = 10000;
-			// Start async receive operation on the connected socket
-			BeginReceive();
-			if(this.OnConnect != null)
-				this.OnConnect();
-			return 0;
-		}
+        private Socket client;
 
-		// Close the connection
-		// Returns 0 for success, nonzero otherwise
-		public int Close()
-		{
-			this.CloseInternal();
-			if(this.OnDisconnect != null)
-				this.OnDisconnect();
-			return 0;
-		}
+        private bool m_IsConnected = false;
 
-		// Close the connection, but does not invoke callback
-		// Returns 0 for success, nonzero otherwise
-		private int CloseInternal()
-		{
-			if(socket != null)
-			{
-				// Close the TCP stream
-				this.socket.Close();
-				this.socket = null;
-			}
-			return 0;
-		}
+        /// <summary>
+        /// One buffer serves every receive: only one receive is outstanding at a time, and the
+        /// bytes become a string before the next one is queued, so reuse never overwrites unread
+        /// data.
+        /// </summary>
+        private byte[] buffer = new byte[1024];
+        private int size = 1024;
 
-		// Send a packet over the TCP connection
-		public void SendData(string data)
-		{
-			// Convert the C# string to an array of UTF-8 bytes
-		  	byte[] bytes = Encoding.UTF8.GetBytes(data);
- 
-			// Send the bytes over the TCP stream
-			this.stream.Write(bytes, 0, bytes.Length);
-		}
+        /// <summary>
+        /// These are the defaults for the parameterless Connect, and every Connect call overwrites
+        /// them.
+        /// </summary>
+        private int m_Port = 6667;
+        private string m_Server = "irc.buzzen.net";
 
-		// Wait for incoming packet asynchronously
-		private void BeginReceive()
-		{
-			// Read data asynchronously from the underlying TCP connection
-			if(this.stream.CanRead)
-			{
-				byte[] buf = new byte[PACKETSIZE];
-				AsyncCallback callback = new AsyncCallback(OnReceiveComplete);
-				this.stream.BeginRead(buf, 0, buf.Length, callback, buf);
-			}
-		}
+        public Connection() {
+        }
 
-		// A packet has been received, fire appropriate events
-		private void OnReceiveComplete(IAsyncResult ar)
-		{
-			try
-			{
-				// Get the packet
-				int nbytes = this.stream.EndRead(ar);
-				byte[] buf = (byte[])ar.AsyncState;
-				// If the stream is closed, we get 0 bytes
-				if(nbytes <= 0)
-				{
-					this.Close();
-					return;
-				}
-				// Call the handler if data has arrived
-				if(this.OnDataArrival != null)
-				{
-					string data = Encoding.Default.GetString(buf, 0, nbytes);
-					this.OnDataArrival(data);
-					System.Threading.Thread.Sleep(900);
-				}
-				// Keep reading more packets until a complete one has been received
-				BeginReceive();
-			}
-			catch(Exception e)
-			{
-				System.Windows.Forms.MessageBox.Show(e.Message, "OnReceiveComplete");
-				this.OnDisconnect();
-			}
-		}
-		#endregion
+        ~Connection() {
+            // A socket still flagged as connected is closed here, which also raises OnDisconnect.
+            if (m_IsConnected) {
+                Close();
+            }
+        }
 
-		#region Properties
-		// Determine whether the connection is still available
-		public bool IsConnected
-		{
-			get
-			{
-				if(this.socket != null) {
-					return this.socket.Connected;
-				} else {
-					return false;
-				}
-			}
-		}
-		#endregion
+        public bool IsConnected {
+            get {
+                return (m_IsConnected);
+            }
+        }
 
-		public delegate void ConnectionHandler();
-		public delegate void DataArrivalHandler(String data);
-	}
+        public string ServerAddress {
+            get {
+                return (m_Server);
+            }
+        }
+
+        public int Port {
+            get {
+                return (m_Port);
+            }
+        }
+
+
+        private void Connected(IAsyncResult ar) {
+            // This runs once the connect attempt completes and raises OnConnect before the first
+            // receive is queued.
+            m_IsConnected = true;
+            if (this.OnConnect != null) {
+                this.OnConnect();
+            }
+            try {
+                client.BeginReceive(buffer, 0, size, SocketFlags.None, new AsyncCallback(DataArrival), client);
+            } catch (SocketException exc) {
+                this.Close();
+                MessageBox.Show(exc.Message, "Connected");
+            }
+        }
+
+        private void DataArrival(IAsyncResult ar) {
+            try {
+                Socket srv = (Socket)ar.AsyncState;
+                int bytesRead = srv.EndReceive(ar);
+                // Zero bytes means the server closed its side, so the loop ends here.
+                if (bytesRead == 0) {
+                    this.Close();
+                    return;
+                }
+                if (this.OnDataArrival != null) {
+                    // A chunk is whatever the socket returned, up to 1024 bytes. It may hold
+                    // several protocol lines or part of one, so handlers must split and join lines
+                    // themselves.
+                    this.OnDataArrival(Encoding.Default.GetString(buffer, 0, bytesRead));
+                }
+                // Queuing the next receive only after the event handlers return is what keeps the
+                // read loop going.
+                srv.BeginReceive(buffer, 0, size, SocketFlags.None, new AsyncCallback(DataArrival), srv);
+            }
+            catch (ObjectDisposedException) {
+                // Ignore object disposed exceptions.
+            }
+            catch (SocketException) {
+                this.Close();
+            }
+        }
+
+        public void Connect() {
+            this.Connect(m_Server, m_Port);
+        }
+
+        public void Connect(string server) {
+            this.Connect(server, m_Port);
+        }
+
+        public void Connect(string server, int port) {
+            // When already connected, the else branch closes first and then calls this again once,
+            // with the flag now false.
+            if (!m_IsConnected) {
+                this.m_Server = server;
+                this.m_Port = port;
+                try {
+                    client = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                    // Only the first address returned by DNS is tried.
+                    IPHostEntry ip = Dns.GetHostEntry(server);
+                    client.BeginConnect(new IPEndPoint(ip.AddressList[0], this.m_Port), new AsyncCallback(this.Connected), client);
+                }
+                catch (SocketException exc) {
+                    // Close does nothing unless the flag is set, so after a failed first attempt
+                    // these calls leave the state unchanged.
+                    this.Close();
+                    // Socket errors, including a failed DNS lookup, go to the caller; any other
+                    // error is shown in a message box instead.
+                    throw (exc);
+                }
+                catch (Exception exc) {
+                    this.Close();
+                    MessageBox.Show(exc.Message, "Connect");
+                }
+            } else {
+                this.Close();
+                this.Connect(server, port);
+            }
+        }
+
+
+        public void SendData(string text) {
+            try {
+                // Text is sent as UTF-8, while received bytes are decoded with Encoding.Default.
+                byte[] sendBuffer = Encoding.UTF8.GetBytes(text);
+                client.Send(sendBuffer, 0, sendBuffer.Length, SocketFlags.None);
+            }
+            catch (SocketException) {
+                this.Close();
+            }
+        }
+
+        public void Close() {
+            if (m_IsConnected) {
+                try {
+                    // OnDisconnect fires before the shutdown, while IsConnected still reads true.
+                    if (this.OnDisconnect != null) {
+                        this.OnDisconnect();
+                    }
+                    client.Shutdown(SocketShutdown.Both);
+                    client.Close();
+                    m_IsConnected = false;
+                }
+                catch (SocketException) {
+                    // A socket error during shutdown still clears the flag, so a later Connect
+                    // opens a fresh socket.
+                    m_IsConnected = false;
+                }
+                catch (ObjectDisposedException) {}
+            }
+        }
+    }
 }

@@ -27,7 +27,7 @@ namespace DragonChat {
         }
 
         // Listen for WndProc Header messages to disable column resizing or drag/drop reordering.
-        protected override void WndProc(ref Message m)
+        protected override void WndProc(ref System.Windows.Forms.Message m)
         {
             const int WM_NOTIFY = 0x4E;
             const int HDN_ITEMCHANGINGW = -320;

@@ -3,7 +3,7 @@ using System.Text;
 
 namespace DragonChat
 {
-    public class User
+    public partial class User
     {
         private bool _staff = false;
         private bool _guest = false;
@@ -163,22 +163,22 @@ namespace DragonChat
                     {
                         case '\'':
                             _super = true;
-                            _nickname = value.Substring(1);
+                            _nickname = _nickname.Substring(1);
                             break;
 
                         case '.':
                             _owner = true;
-                            _nickname = value.Substring(1);
+                            _nickname = _nickname.Substring(1);
                             break;
 
                         case '@':
                             _host = true;
-                            _nickname = value.Substring(1);
+                            _nickname = _nickname.Substring(1);
                             break;
 
                         case '%':
                             _helpop = true;
-                            _nickname = value.Substring(1);
+                            _nickname = _nickname.Substring(1);
                             break;
 
                         default:

@@ -1,7 +1,7 @@
 using System.Collections;
 
 namespace DragonChat {
-    public class UserCollection
+    public partial class UserCollection
     {
         ArrayList _Users;
 
@@ -10,15 +10,6 @@ namespace DragonChat {
         public UserCollection()
         {
             _Users = new ArrayList();
-        }
-
-        public void Add(User user, bool moderated)
-        {
-            if (moderated && !CanSpeak(user))
-            {
-                user.ImageIndex = 12;
-            }
-            _Users.Add(user);
         }
 
         public User this[int index]
@@ -72,56 +63,6 @@ namespace DragonChat {
                 return _Users.Count;
             }
         }
-        #endregion
-
-        #region Private Methods
-
-        private bool CanSpeak(User user)
-        {
-            if (user.Owner)
-            {
-                return true;
-            }
-            if (user.Superowner)
-            {
-                return true;
-            }
-            if (user.Host)
-            {
-                return true;
-            }
-            if (user.HelpOp)
-            {
-                return true;
-            }
-            if (user.Voice)
-            {
-                return true;
-            }
-            return false;
-        }
-
-        public void SetModerated(bool moderated)
-        {
-            for (int i = 0; i < _Users.Count; i++)
-            {
-                if (moderated)
-                {
-                    if (!CanSpeak(this[i]))
-                    {
-                        this[i].ImageIndex = 12;
-                    }
-                }
-                else
-                {
-                    if (this[i].ImageIndex == 12)
-                    {
-                        this[i].ImageIndex = User.GetProfile(this[i].IgnorePDATA);
-                    }
-                }
-            }
-        }
-
         #endregion
     }
 }

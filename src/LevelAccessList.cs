@@ -2,12 +2,12 @@ using System;
 using System.Windows.Forms;
 
 namespace DragonChat {
-    public partial class AccessList : Form
+    public partial class LevelAccessList : Form
     {
         private Client Client;
         private AccessCollection _List = new AccessCollection();
 
-        public AccessList(Client client)
+        public LevelAccessList(Client client)
         {
             InitializeComponent();
             this.Client = client;

@@ -1,6 +1,6 @@
 namespace DragonChat
 {
-    partial class Setup
+    partial class Login
     {
         /// <summary>
         /// Required designer variable.
@@ -148,7 +148,7 @@ namespace DragonChat
             this.btnLogin.Text = "OK";
             this.btnLogin.Click += new System.EventHandler(this.btnLogin_Click);
             // 
-            // Setup
+            // Login
             // 
             this.AutoScaleBaseSize = new System.Drawing.Size(6, 14);
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -167,7 +167,7 @@ namespace DragonChat
             this.Controls.Add(this.label2);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.Icon = global::DragonChat.Properties.Resources.dclogo;
-            this.Name = "Setup";
+            this.Name = "Login";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Login";
             this.ResumeLayout(false);

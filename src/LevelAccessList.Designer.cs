@@ -1,6 +1,6 @@
 namespace DragonChat
 {
-    partial class AccessList
+    partial class LevelAccessList
     {
         /// <summary>
         /// Required designer variable.
