@@ -19,6 +19,7 @@ namespace DragonChat {
         public static string Email = string.Empty;
         public static string Password = string.Empty;
         public static string Channel = string.Empty;
+        public static string Server = string.Empty;
         public static bool ShowTimeStamp = false;
         public System.Drawing.Font InputFont;
         public System.Drawing.Color InputColor;
@@ -64,6 +65,7 @@ namespace DragonChat {
                 Password = inih.GetString("Settings", "Password", string.Empty);
                 Nickname = inih.GetString("Settings", "Nickname", string.Empty);
                 Channel = inih.GetString("Settings", "Channel", string.Empty);
+                Server = inih.GetString("Settings", "Server", string.Empty);
                 double size = inih.GetDouble("Settings", "FontSize", 12.5);
                 if (size > 12.5)
                 {
@@ -640,7 +642,14 @@ namespace DragonChat {
             {
                 SetTitle("DragonChat - Attempting connection to irc.buzzen.net");
                 this.SetText("Attempting connection to irc.buzzen.net", System.Windows.Media.Colors.Navy, false, false);
-                Buzzen.Connect();
+                if (Server != string.Empty)
+                {
+                    Buzzen.Connect(Server);
+                }
+                else
+                {
+                    Buzzen.Connect();
+                }
                 connectToolStripMenuItem.Enabled = false;
                 disconnectToolStripMenuItem.Enabled = true;
             }
@@ -2048,7 +2057,7 @@ namespace DragonChat {
 
                 case "801":
                     string comment = string.Empty;
-                    if (msgs.Length > 9)
+                    if (msgs.Length > 8)
                     {
                         comment = this.StripmIRC(string.Join(" ", msgs, 8, msgs.Length - 8)).Substring(1).Trim();
                     }
@@ -2074,7 +2083,7 @@ namespace DragonChat {
 
                 case "804":
                     string comment3 = string.Empty;
-                    if (msgs.Length > 9)
+                    if (msgs.Length > 8)
                     {
                         comment3 = this.StripmIRC(string.Join(" ", msgs, 8, msgs.Length - 8)).Substring(1).Trim();
                     }
