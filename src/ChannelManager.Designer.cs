@@ -151,7 +151,7 @@ namespace DragonChat
             // cboCategory
             // 
             this.cboCategory.Items.AddRange(new object[] {
-            "Business & Profesional",
+            "Business & Professionals",
             "Computers",
             "General Chat",
             "Gender & Lifestyles",

@@ -1308,7 +1308,6 @@ namespace DragonChat {
                     if (!dclick)
                     {
                         whisper.WindowState = FormWindowState.Minimized;
-                        dclick = false;
                     }
                     whisper.OnWhisperInput += OnWhisperInput;
                     whisper.OnWhisperClose += OnWhisperClose;
@@ -1320,6 +1319,7 @@ namespace DragonChat {
                     }
                     this.Whispers.Add(whisper);
                 }
+                dclick = false;
                 return whisper;
             }
         }
@@ -1610,6 +1610,11 @@ namespace DragonChat {
                                 lvalue = targs[eat];
                                 eat++;
                             }
+                            else
+                            {
+                                nmodes = nmodes.Replace(achar.ToString(), "");
+                                lvalue = "0";
+                            }
                             break;
                         }
                     default:
@@ -1629,6 +1634,7 @@ namespace DragonChat {
                         }
                 }
             }
+            Modes = string.Empty;
             if (nmodes.IndexOf('l') > -1)
             {
                 Modes = "l";
@@ -1732,7 +1738,7 @@ namespace DragonChat {
         private void OnNotice(string nick, string addr, string text)
         {
             string _text = StripStyle(StripmIRC(text));
-            Regex regex2 = new Regex(@"^\x0001(\S+)(?:\s(.*)?)?\x0001$");
+            Regex regex2 = new Regex(@"^\u0001(\S+)(?:\s(.*)?)?\u0001$");
             Match match2 = regex2.Match(_text);
             if (match2.Success)
             {
@@ -1932,13 +1938,16 @@ namespace DragonChat {
         private void OnQuery(string nick, string addr, string text)
         {
             string _text = StripStyle(StripmIRC(text));
-            Regex regex2 = new Regex(@"^\x0001(\S+)(?:\s(.*)?)?\x0001$");
+            Regex regex2 = new Regex(@"^\u0001(\S+)(?:\s(.*)?)?\u0001$");
             Match match2 = regex2.Match(_text);
             if (match2.Success)
             {
                 if (match2.Groups[1].Value.ToUpper() == "ACTION")
                 {
-                    this.OnWhisper(nick, addr, _text);
+                    if (!Nicklist.GetbyNick(nick).Ignore)
+                    {
+                        this.CreateWhisper(nick).SetText(nick + " " + match2.Groups[2].Value, System.Windows.Media.Colors.Purple, false, true);
+                    }
                 }
                 else
                 {
@@ -2316,7 +2325,7 @@ namespace DragonChat {
                                 match = regex.Match(text);
                                 if (match.Success)
                                 {
-                                    OnWhisper(match.Groups[1].Value, match.Groups[2].Value, match.Groups[3].Value);
+                                    OnQuery(match.Groups[1].Value, match.Groups[2].Value, match.Groups[3].Value);
                                 }
                                 break;
 
@@ -2580,6 +2589,7 @@ namespace DragonChat {
     {
         if (snick != null && Nickname != snick.Nickname)
         {
+            dclick = true;
             CreateWhisper(snick.Nickname);
         }
     }

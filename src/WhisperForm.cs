@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using System.Windows.Media;
+using System.Windows.Documents;
 using System.Drawing;
 using DragonChat.Properties;
 
@@ -85,6 +86,10 @@ namespace DragonChat {
         {
             if (rtbOutput.Dispatcher.CheckAccess())
             {
+                if (new TextRange(rtbOutput.Document.ContentStart, rtbOutput.Document.ContentEnd).Text.Length > 2)
+                {
+                    new LineBreak(rtbOutput.Document.ContentEnd);
+                }
                 rtbOutput.Append(text);
                 if(rtbOutput.IsKeyboardFocusWithin)
                 {
@@ -102,6 +107,11 @@ namespace DragonChat {
             if (rtbOutput.Dispatcher.CheckAccess())
             {
                 StringBuilder sb = new StringBuilder();
+
+                if (new TextRange(rtbOutput.Document.ContentStart, rtbOutput.Document.ContentEnd).Text.Length > 2)
+                {
+                    new LineBreak(rtbOutput.Document.ContentEnd);
+                }
 
                 sb.Append(MakeStyle(this.rtbOutput.FontFamily.Source, color, bold, italic));
                 sb.Append(text);
