@@ -33,6 +33,8 @@ namespace DragonChat
             VerticalScrollBarVisibility = ScrollBarVisibility.Auto;
             AutoWordSelection = false;
             IsReadOnly = true;
+            // Lets the hyperlinks in the read-only document take the mouse.
+            IsDocumentEnabled = true;
             // Any blocks the document starts with are removed, so appended messages are its only
             // content.
             Document.Blocks.Clear();
@@ -173,10 +175,10 @@ namespace DragonChat
             //search all [style] tags in text to apply styles
             Regex styleReg = new Regex(@"\[(?:/)?style([^\]]+)?\]", RegexOptions.IgnoreCase);
 
-            // previousIndex marks the first character of text not yet written; appendedCharacters
-            // totals what this call adds, so the start of the new text can be located afterwards.
+            // previousIndex marks the first character of text not yet written; startOffset is the
+            // document's length in symbols before this call, where the new text starts.
             int previousIndex = 0;
-            int appendedCharacters = 0;
+            int startOffset = Document.ContentStart.GetOffsetToPosition(Document.ContentEnd);
 
             //this stack will contain different fonts styles used throughout the text
             Stack fontStyleStack = new Stack();
@@ -203,7 +205,6 @@ namespace DragonChat
                 if (match.Index != previousIndex) //text to append without any styles
                 {
                     htmlRange.Text = text.Substring(previousIndex, match.Index - previousIndex);
-                    appendedCharacters += htmlRange.Text.Length;
 
                     //apply current style of the stack
                     defaultstyle = (StyleTag)fontStyleStack.Peek();
@@ -300,7 +301,6 @@ namespace DragonChat
             {
                 htmlRange = new TextRange(Document.ContentEnd, Document.ContentEnd);
                 htmlRange.Text = text.Substring(previousIndex);
-                appendedCharacters += htmlRange.Text.Length;
 
                 //apply style
                 defaultstyle = (StyleTag)fontStyleStack.Peek();
@@ -313,18 +313,16 @@ namespace DragonChat
             }
 
             // begin of processing links and emoticons...
-            htmlRange = new TextRange(Document.ContentStart, Document.ContentEnd);
-
             //get the position of the last appended text
-            TextPointer source = Document.ContentStart.GetPositionAtOffset(htmlRange.Text.Length - appendedCharacters);
+            TextPointer source = Document.ContentStart.GetPositionAtOffset(startOffset);
 
             //we first need to insert the hyperlinks, before we can add the emoticons, if we do emoticons first the hyperlink text will not be
             //equal to it's define text ( a little character will be added like this "www.url.com " which is 1 character longer )
 
             try
             {
-                // Both passes start from source, offset from the document start by the total text
-                // length minus the characters this call appended. Each pass is wrapped separately
+                // Both passes start from source, so only the text this call appended is scanned
+                // and earlier links and emoticons are left as they are. Each pass is wrapped separately
                 // so a failure in one still lets the other run, and errors show in a message box
                 // rather than leaving Append.
                 InsertHyperlink(source);
@@ -512,7 +510,8 @@ namespace DragonChat
                         // hand cursor.
                         h1.TextDecorations = null;
                         h1.Cursor = System.Windows.Input.Cursors.Hand;
-                        h1.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(h_MouseLeftButtonDown);
+                        // Added for handled events too, as Hyperlink's own handler marks the click handled.
+                        h1.AddHandler(Hyperlink.MouseLeftButtonDownEvent, new System.Windows.Input.MouseButtonEventHandler(h_MouseLeftButtonDown), true);
                         // Moves past the link text, so the same address is not matched again.
                         position = position.GetPositionAtOffset(link.Length);
                     }
