@@ -129,8 +129,8 @@ namespace DragonChat {
                 try {
                     client = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                     // Only the first address returned by DNS is tried.
-                    IPHostEntry ip = Dns.GetHostEntry(server);
-                    client.BeginConnect(new IPEndPoint(ip.AddressList[0], this.m_Port), new AsyncCallback(this.Connected), client);
+                    IPAddress[] ip = Dns.GetHostAddresses(server);
+                    client.BeginConnect(new IPEndPoint(ip[0], this.m_Port), new AsyncCallback(this.Connected), client);
                 }
                 catch (SocketException exc) {
                     // Close does nothing unless the flag is set, so after a failed first attempt

@@ -3,7 +3,8 @@
  * console program that listens on 127.0.0.1, port 6667 unless another is given, and speaks the
  * protocol the way Client.cs does: a stand-in sign-in (any well-formed LOGINH is accepted; the
  * password is not checked), nicknames, channels with ranks and modes, access lists, properties,
- * channel and private messages, whispers and away. Everything is kept in memory until it stops.
+ * channel and private messages, whispers, notices, a PING once signed in, and away. Everything
+ * is kept in memory until it stops.
  *
  *     dotnet run --project stubs/ChatServer [port]
  */

@@ -50,6 +50,7 @@ namespace ChatServer
                     case "PART": Part(s, Arg(words, 1)); break;
                     case "PRIVMSG": Privmsg(s, line); break;
                     case "WHISPER": Whisper(s, line); break;
+                    case "NOTICE": Whisper(s, line); break;
                     case "AWAY": SetAway(s, Rest(line, 2)); break;
                     case "KICK": Kick(s, Arg(words, 1), Arg(words, 2), Rest(line, 3)); break;
                     case "MODE": Mode(s, words); break;
@@ -144,6 +145,7 @@ namespace ChatServer
             s.Registered = true;
             Numeric(s, "001", ":Welcome to the chat server stand-in, " + s.Nick);
             Numeric(s, "265", ":Current local users: " + nicks.Count);
+            s.Send("PING :" + Name);
         }
 
         #endregion
@@ -324,14 +326,14 @@ namespace ChatServer
             }
         }
 
-        // WHISPER <channel> <nick> :text
+        // WHISPER <channel> <nick> :text, and NOTICE <channel> <nick> :text the same way.
         private void Whisper(Session s, string line)
         {
             string[] parts = line.Split(new[] { ' ' }, 3);
             Channel c = Membership(s, Arg(parts, 1));
             if (c != null && parts.Length == 3)
             {
-                ToMember(s, c, "WHISPER", parts[2]);
+                ToMember(s, c, parts[0].ToUpperInvariant(), parts[2]);
             }
         }
 
