@@ -9,11 +9,11 @@ namespace DragonChat {
 		private const int WS_CLIPSIBLINGS = 0x04000000;
 		private static readonly uint CFM_BACKCOLOR = 0x04000000; 
 		private static readonly IntPtr EM_SETCHARFORMAT = new IntPtr(1092); 
-		private static readonly IntPtr SCF_ALL = new IntPtr(0x0004);
+		private static readonly IntPtr SCF_SELECTION = new IntPtr(0x0001);
         private static readonly IntPtr EM_GETEVENTMASK = new IntPtr(1083);
         private static readonly IntPtr EM_SETEVENTMASK = new IntPtr(1093);
         private static readonly IntPtr WM_USER = new IntPtr(0x400);
-        private static readonly IntPtr EM_EXLINEFROMCHAR = new IntPtr(214);	    
+        private static readonly IntPtr EM_EXLINEFROMCHAR = new IntPtr(1078);	    
 
 		private const int MAX_TAB_STOPS = 32;
 		private const int wmIsScrollingMessage = 0x400 + 0x22; 
@@ -201,7 +201,7 @@ namespace DragonChat {
 			cf.crBackColor = color; 
 			cf.dwMask = mask; 
 			cf.dwEffects = effect; 
-			SendMessage(Handle, (uint)EM_SETCHARFORMAT, (uint)SCF_ALL, ref cf); 
+			SendMessage(Handle, (uint)EM_SETCHARFORMAT, (uint)SCF_SELECTION, ref cf); 
 		}
 	} 
 	  

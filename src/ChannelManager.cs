@@ -72,7 +72,7 @@ namespace DragonChat {
 
         private void cboCategory_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            setCategory.Enabled = true;
+            setCategory.Enabled = cboCategory.SelectedIndex != -1;
         }
 
         public void UpdateSettings()

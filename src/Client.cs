@@ -908,7 +908,7 @@ namespace DragonChat {
                                 return;
                             }
                             Regex regex = new Regex(@"^%#[^\s,%,#,\x2C]+$");
-                            if (regex.IsMatch(items[1]))
+                            if (items.Length > 1 && regex.IsMatch(items[1]))
                             {
                                 if ((items[1] != Channel) && this.inchan)
                                 {
@@ -929,7 +929,7 @@ namespace DragonChat {
                             }
                             else
                             {
-                                this.SetText("Invalid channel name: " + items[1], System.Windows.Media.Colors.Red, false, false);
+                                this.SetText("Invalid channel name: " + (items.Length > 1 ? items[1] : string.Empty), System.Windows.Media.Colors.Red, false, false);
                             }
                             return;
 
@@ -1695,7 +1695,7 @@ namespace DragonChat {
                         }
                         else
                         {
-                            if (!Nicklist.GetbyNick(nick).Ignore)
+                            if (Nicklist.GetbyNick(nick)?.Ignore != true)
                             {
                                 StringBuilder sb = new StringBuilder();
                                 if (ShowTimeStamp)
@@ -1729,7 +1729,7 @@ namespace DragonChat {
 
         private void OnAction(string nick, string addr, string text)
         {
-            if (!Nicklist.GetbyNick(nick).Ignore)
+            if (Nicklist.GetbyNick(nick)?.Ignore != true)
             {
                 SetText(nick + " " + text, System.Windows.Media.Colors.Purple, false, true);
             }
@@ -1754,7 +1754,7 @@ namespace DragonChat {
                     }
                     else
                     {
-                        if (!Nicklist.GetbyNick(nick).Ignore)
+                        if (Nicklist.GetbyNick(nick)?.Ignore != true)
                         {
                             SetText("Notice(" + nick + "): " + _text);
                         }
@@ -1762,7 +1762,7 @@ namespace DragonChat {
                 }
                 else
                 {
-                    if (!Nicklist.GetbyNick(nick).Ignore)
+                    if (Nicklist.GetbyNick(nick)?.Ignore != true)
                     {
                         SetText("Notice(" + nick + "): " + _text);
                     }
@@ -1784,14 +1784,14 @@ namespace DragonChat {
         {
             if (text.ToUpper() == "TIME")
             {
-                if (!Nicklist.GetbyNick(nick).Ignore)
+                if (Nicklist.GetbyNick(nick)?.Ignore != true)
                 {
                     SetText("\t› " + nick + " has requested your local time.", System.Windows.Media.Colors.Gray, false, false);
                 }
             }
             if (text.ToUpper() == "VERSION")
             {
-                if (!Nicklist.GetbyNick(nick).Ignore)
+                if (Nicklist.GetbyNick(nick)?.Ignore != true)
                 {
                     SetText("\t› " + nick + " has requested your version information.", System.Windows.Media.Colors.Gray, false, false);
                 }
@@ -1802,14 +1802,14 @@ namespace DragonChat {
         {
             if (type.ToUpper() == "TIME")
             {
-                if (!Nicklist.GetbyNick(nick).Ignore)
+                if (Nicklist.GetbyNick(nick)?.Ignore != true)
                 {
                     SetText(nick + "'s local time is " + text, System.Windows.Media.Colors.Gray, false, false);
                 }
             }
             if (type.ToUpper() == "VERSION")
             {
-                if (!Nicklist.GetbyNick(nick).Ignore)
+                if (Nicklist.GetbyNick(nick)?.Ignore != true)
                 {
                     SetText(nick + "'s version information is " + text, System.Windows.Media.Colors.Gray, false, false);
                 }
@@ -1928,7 +1928,7 @@ namespace DragonChat {
         private void OnWhisper(string nick, string addr, string text)
         {
             User user = Nicklist.GetbyNick(nick);
-            if (!user.Ignore)
+            if (user == null || !user.Ignore)
             {
                 WhisperForm whisper = this.CreateWhisper(nick);
                 whisper.DisplayWhisper(nick, text);
@@ -1944,7 +1944,7 @@ namespace DragonChat {
             {
                 if (match2.Groups[1].Value.ToUpper() == "ACTION")
                 {
-                    if (!Nicklist.GetbyNick(nick).Ignore)
+                    if (Nicklist.GetbyNick(nick)?.Ignore != true)
                     {
                         this.CreateWhisper(nick).SetText(nick + " " + match2.Groups[2].Value, System.Windows.Media.Colors.Purple, false, true);
                     }
@@ -2282,7 +2282,7 @@ namespace DragonChat {
                                     {
                                         if (match.Groups[1].Value == Nickname)
                                         {
-                                            Channel = bits[3].Remove(0, 1);
+                                            Channel = bits[2].Remove(0, 1);
                                         }
                                         OnJoin(match.Groups[1].Value, match.Groups[2].Value, "UUNN");
                                     }

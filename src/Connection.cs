@@ -1,10 +1,10 @@
 /*
  * Wraps one TCP socket to a chat server. Connect resolves the host and starts an asynchronous
- * connect; the Connected callback raises OnConnect and starts a receive loop, in which each
- * DataArrival raises OnDataArrival with the received text and queues the next receive. SendData
- * writes synchronously on the same socket. Connect, Close and the finalizer all consult the
- * m_IsConnected flag, and Close raises OnDisconnect. The callbacks, and so the events, run on
- * thread-pool threads rather than the UI thread.
+ * connect; the Connected callback raises OnConnect and starts a receive loop (or, when the attempt
+ * failed, raises OnDisconnect), in which each DataArrival raises OnDataArrival with the received
+ * text and queues the next receive. SendData writes synchronously on the same socket. Connect,
+ * Close and the finalizer all consult the m_IsConnected flag, and Close raises OnDisconnect. The
+ * callbacks, and so the events, run on thread-pool threads rather than the UI thread.
  */
 using System;
 using System.Net;
@@ -71,8 +71,18 @@ namespace DragonChat {
 
 
         private void Connected(IAsyncResult ar) {
-            // This runs once the connect attempt completes and raises OnConnect before the first
-            // receive is queued.
+            // This runs once the connect attempt completes. A failed attempt closes the socket and
+            // raises OnDisconnect; a successful one raises OnConnect before the first receive is
+            // queued.
+            try {
+                client.EndConnect(ar);
+            } catch (SocketException) {
+                client.Close();
+                if (this.OnDisconnect != null) {
+                    this.OnDisconnect();
+                }
+                return;
+            }
             m_IsConnected = true;
             if (this.OnConnect != null) {
                 this.OnConnect();
@@ -133,14 +143,16 @@ namespace DragonChat {
                     client.BeginConnect(new IPEndPoint(ip[0], this.m_Port), new AsyncCallback(this.Connected), client);
                 }
                 catch (SocketException exc) {
-                    // Close does nothing unless the flag is set, so after a failed first attempt
-                    // these calls leave the state unchanged.
+                    // Close does nothing unless the flag is set, so the new socket is closed here
+                    // and the state is left unchanged.
+                    client.Close();
                     this.Close();
                     // Socket errors, including a failed DNS lookup, go to the caller; any other
                     // error is shown in a message box instead.
                     throw (exc);
                 }
                 catch (Exception exc) {
+                    client.Close();
                     this.Close();
                     MessageBox.Show(exc.Message, "Connect");
                 }
@@ -160,6 +172,7 @@ namespace DragonChat {
             catch (SocketException) {
                 this.Close();
             }
+            catch (ObjectDisposedException) {}
         }
 
         public void Close() {

@@ -79,7 +79,7 @@ namespace DragonChat {
                         hostAccessMenu.Enabled = true;
                         voiceAccessMenu.Enabled = true;
                         denyAccessMenu.Enabled = true;
-                        if (this.Client.IsHost)
+                        if (this.Client.IsHost && !this.Client.IsOwner)
                         {
                             ownerAccessMenu.Enabled = false;
                         }
@@ -93,7 +93,7 @@ namespace DragonChat {
                         break;
 
                     case "host":
-                        if (this.Client.IsHost)
+                        if (this.Client.IsHost && !this.Client.IsOwner)
                         {
                             ownerAccessMenu.Enabled = false;
                         }

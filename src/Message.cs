@@ -42,7 +42,7 @@ namespace DragonChat
         {
             // The FINGER query, wrapped in control characters, travels as the text of a PRIVMSG
             // sent to the target.
-            return "PRIVMSG "+to+" :\x040\x001FINGER\x001\x0F"+(char)13+(char)10;
+            return "PRIVMSG "+to+" :\x040\u0001FINGER\u0001\x0F"+(char)13+(char)10;
         }
         public static string globalMesg(String text)
         {

@@ -427,6 +427,7 @@ namespace DragonChat
 			if(cd.ShowDialog() != DialogResult.Cancel){
 				lblExample.ForeColor = cd.Color;
 			}
+			cd.Dispose();
 		}
 		#endregion
 

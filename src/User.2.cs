@@ -99,18 +99,6 @@ namespace DragonChat {
                 {
                     case "none":
                         ignore[2] = '0';
-                        if (ignore[1] == 'U')
-                        {
-                            ignore[1] = 'M';
-                        }
-                        if (ignore[1] == 'M')
-                        {
-                            ignore[2] = '1';
-                        }
-                        if (ignore[1] == 'F')
-                        {
-                            ignore[2] = '1';
-                        }
                         break;
 
                     case "text":

@@ -91,7 +91,7 @@ namespace DragonChat {
                     new LineBreak(rtbOutput.Document.ContentEnd);
                 }
                 rtbOutput.Append(text);
-                if(rtbOutput.IsKeyboardFocusWithin)
+                if(!rtbOutput.IsFocused)
                 {
                     rtbOutput.ScrollToEnd();
                 }
@@ -118,7 +118,7 @@ namespace DragonChat {
                 sb.Append("[/style]");
 
                 rtbOutput.Append(sb.ToString());
-                if(rtbOutput.IsKeyboardFocusWithin)
+                if(!rtbOutput.IsFocused)
                 {
                     rtbOutput.ScrollToEnd();
                 }
@@ -183,7 +183,7 @@ namespace DragonChat {
             {
                 if (!string.IsNullOrEmpty(nickname))
                 {
-                    Text = Text.Replace(nickname, value);
+                    Text = "Whisper: " + value;
                 }
                 nickname = value;
             }

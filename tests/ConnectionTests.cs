@@ -61,6 +61,24 @@ namespace DragonChat.Tests
         }
 
         [Fact]
+        public void RefusedConnectReportsDisconnectNotConnect()
+        {
+            TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            int port = ((IPEndPoint)server.LocalEndpoint).Port;
+            server.Stop();
+            bool connected = false;
+            ManualResetEvent disconnected = new ManualResetEvent(false);
+            Connection connection = new Connection();
+            connection.OnConnect += () => connected = true;
+            connection.OnDisconnect += () => disconnected.Set();
+            connection.Connect("127.0.0.1", port);
+            Assert.True(disconnected.WaitOne(5000));
+            Assert.False(connected);
+            Assert.False(connection.IsConnected);
+        }
+
+        [Fact]
         public void UnknownHostThrows()
         {
             Assert.ThrowsAny<SocketException>(() => new Connection().Connect("no-such-host.invalid"));

@@ -17,6 +17,7 @@ namespace DragonChat.Tests
             Assert.Equal(" bob 0 #lobby :Bob Smith\r\n", Message.userLogin("bob", "Bob Smith", "lobby", 0));
             Assert.Equal("NICK bob\r\n", Message.nickLogin("bob"));
             Assert.Equal("NICK bob#lobby", Message.nickLogin("bob", "lobby"));
+            Assert.Contains("\u0001FINGER\u0001", Message.finger("me", "bob"));
         }
     }
 }

@@ -48,6 +48,18 @@ namespace DragonChat.Tests
         }
 
         [Fact]
+        public void ChatusedNoneIsStoredWithoutTouchingGender()
+        {
+            User user = new User("bob", "UUNN");
+            user.IgnorePDATA = "AU1N";
+            user.Chatused = "None";
+            Assert.Equal("AU0N", user.IgnorePDATA);
+            user.IgnorePDATA = "AM2N";
+            user.Chatused = "none";
+            Assert.Equal("None", user.Chatused);
+        }
+
+        [Fact]
         public void CollectionSetsModerationOnEveryUserAndFindsThem()
         {
             UserCollection list = new UserCollection();
