@@ -100,7 +100,7 @@ namespace DragonChat
             this.hostStripMenuItem.Name = "hostStripMenuItem";
             this.hostStripMenuItem.Size = new System.Drawing.Size(129, 22);
             this.hostStripMenuItem.Text = "&Host";
-            this.hostStripMenuItem.Click += new System.EventHandler(this.toolStripMenuItem4_Click);
+            this.hostStripMenuItem.Click += new System.EventHandler(this.hostStripMenuItem_Click);
             // 
             // voiceToolStripMenuItem
             // 

@@ -25,11 +25,11 @@ namespace DragonChat
         /// </summary>
         private AddAccess AddEntryDialog;
 
-        public AccessList(Client p)
+        public AccessList(Client client)
         {
             InitializeComponent();
 
-            client = p;
+            this.client = client;
 
             this.Load += new EventHandler(AccessList_Load);
 
@@ -91,10 +91,10 @@ namespace DragonChat
                     if (list != null)
                     {
 
-                        ListViewItem l;
-                        ListViewItem.ListViewSubItem l1;
-                        ListViewItem.ListViewSubItem l2;
-                        ListViewItem.ListViewSubItem l3;
+                        ListViewItem item;
+                        ListViewItem.ListViewSubItem setBy;
+                        ListViewItem.ListViewSubItem level;
+                        ListViewItem.ListViewSubItem duration;
                         // The builder is emptied at the end of every pass so each tooltip holds
                         // only its own entry. Without that, entries "a" then "b" would give the
                         // second row the tooltip "ab".
@@ -103,19 +103,19 @@ namespace DragonChat
                         for (int i = 0; i < list.Length; i++)
                         {
                             sb.Append(list[i].Entry);
-                            l = new ListViewItem(list[i].Entry);
-                            l.ToolTipText = sb.ToString();
-                            l.Tag = list[i];
+                            item = new ListViewItem(list[i].Entry);
+                            item.ToolTipText = sb.ToString();
+                            item.Tag = list[i];
 
                             // Sub-item order matters: 1 is set-by, 2 is level and 3 is duration,
                             // and the delete handler reads index 2 as the level.
-                            l1 = new ListViewItem.ListViewSubItem(l, list[i].SetbyNick);
-                            l2 = new ListViewItem.ListViewSubItem(l, list[i].Level);
-                            l3 = new ListViewItem.ListViewSubItem(l, list[i].Duration);
+                            setBy = new ListViewItem.ListViewSubItem(item, list[i].SetbyNick);
+                            level = new ListViewItem.ListViewSubItem(item, list[i].Level);
+                            duration = new ListViewItem.ListViewSubItem(item, list[i].Duration);
 
-                            l.SubItems.Add(l1);
-                            l.SubItems.Add(l2);
-                            l.SubItems.Add(l3);
+                            item.SubItems.Add(setBy);
+                            item.SubItems.Add(level);
+                            item.SubItems.Add(duration);
 
                             // A row is built for every entry but added only if its level's Filter
                             // item is unchecked. Levels other than these five are never shown.
@@ -125,7 +125,7 @@ namespace DragonChat
 
                                     if (ownerToolStripMenuItem.Checked == false)
                                     {
-                                        lvAccess.Items.Add(l);
+                                        lvAccess.Items.Add(item);
                                     }
 
                                     break;
@@ -134,7 +134,7 @@ namespace DragonChat
 
                                     if (hostStripMenuItem.Checked == false)
                                     {
-                                        lvAccess.Items.Add(l);
+                                        lvAccess.Items.Add(item);
                                     }
                                     break;
                                 case "VOICE":
@@ -142,7 +142,7 @@ namespace DragonChat
 
                                     if (voiceToolStripMenuItem.Checked == false)
                                     {
-                                        lvAccess.Items.Add(l);
+                                        lvAccess.Items.Add(item);
                                     }
                                     break;
                                 case "GRANT":
@@ -150,14 +150,14 @@ namespace DragonChat
 
                                     if (grantToolStripMenuItem.Checked == false)
                                     {
-                                        lvAccess.Items.Add(l);
+                                        lvAccess.Items.Add(item);
                                     }
                                     break;
                                 case "DENY":
 
                                     if (denyBanToolStripMenuItem.Checked == false)
                                     {
-                                        lvAccess.Items.Add(l);
+                                        lvAccess.Items.Add(item);
                                     }
                                     break;
                             }
@@ -229,10 +229,7 @@ namespace DragonChat
             UpdateList();
         }
 
-        /// <summary>
-        /// The designer wires this to the Host filter item.
-        /// </summary>
-        private void toolStripMenuItem4_Click(object sender, EventArgs e)
+        private void hostStripMenuItem_Click(object sender, EventArgs e)
         {
             UpdateList();
         }

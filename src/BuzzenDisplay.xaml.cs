@@ -170,7 +170,7 @@ namespace DragonChat
         /// <param name="text">Text to append.</param>
         public void Append(string text)
         {
-            TextRange htmlRange = new TextRange(Document.ContentStart, Document.ContentEnd);
+            TextRange range = new TextRange(Document.ContentStart, Document.ContentEnd);
 
             //search all [style] tags in text to apply styles
             Regex styleReg = new Regex(@"\[(?:/)?style([^\]]+)?\]", RegexOptions.IgnoreCase);
@@ -198,23 +198,23 @@ namespace DragonChat
             {
                 // Every piece is written at the current end of the document, so text keeps the
                 // order of the message.
-                htmlRange = new TextRange(Document.ContentEnd, Document.ContentEnd);
+                range = new TextRange(Document.ContentEnd, Document.ContentEnd);
 
                 // Skipped when a tag starts the string or directly follows another tag, so no
                 // empty run is written.
                 if (match.Index != previousIndex) //text to append without any styles
                 {
-                    htmlRange.Text = text.Substring(previousIndex, match.Index - previousIndex);
+                    range.Text = text.Substring(previousIndex, match.Index - previousIndex);
 
                     //apply current style of the stack
                     defaultstyle = (StyleTag)fontStyleStack.Peek();
                     // Uses the innermost open style; size always comes from the control, since
                     // tags cannot set it.
-                    htmlRange.ApplyPropertyValue(TextElement.FontFamilyProperty, defaultstyle.FontFamily);
-                    htmlRange.ApplyPropertyValue(TextElement.ForegroundProperty, defaultstyle.ForeColor);
-                    htmlRange.ApplyPropertyValue(TextElement.FontStyleProperty, defaultstyle.IsItalic ? FontStyles.Italic : FontStyles.Normal);
-                    htmlRange.ApplyPropertyValue(TextElement.FontWeightProperty, defaultstyle.IsBold ? FontWeights.Bold : FontWeights.Normal);
-                    htmlRange.ApplyPropertyValue(TextElement.FontSizeProperty, FontSize);
+                    range.ApplyPropertyValue(TextElement.FontFamilyProperty, defaultstyle.FontFamily);
+                    range.ApplyPropertyValue(TextElement.ForegroundProperty, defaultstyle.ForeColor);
+                    range.ApplyPropertyValue(TextElement.FontStyleProperty, defaultstyle.IsItalic ? FontStyles.Italic : FontStyles.Normal);
+                    range.ApplyPropertyValue(TextElement.FontWeightProperty, defaultstyle.IsBold ? FontWeights.Bold : FontWeights.Normal);
+                    range.ApplyPropertyValue(TextElement.FontSizeProperty, FontSize);
                 }
 
                 // Moves past the tag, so tag text itself is never written.
@@ -299,17 +299,17 @@ namespace DragonChat
             // call.
             if (previousIndex != text.Length)//text overblijft zonder style toeveogen aan text
             {
-                htmlRange = new TextRange(Document.ContentEnd, Document.ContentEnd);
-                htmlRange.Text = text.Substring(previousIndex);
+                range = new TextRange(Document.ContentEnd, Document.ContentEnd);
+                range.Text = text.Substring(previousIndex);
 
                 //apply style
                 defaultstyle = (StyleTag)fontStyleStack.Peek();
 
-                htmlRange.ApplyPropertyValue(TextElement.FontFamilyProperty, defaultstyle.FontFamily);
-                htmlRange.ApplyPropertyValue(TextElement.ForegroundProperty, defaultstyle.ForeColor);
-                htmlRange.ApplyPropertyValue(TextElement.FontStyleProperty, defaultstyle.IsItalic ? FontStyles.Italic : FontStyles.Normal);
-                htmlRange.ApplyPropertyValue(TextElement.FontWeightProperty, defaultstyle.IsBold ? FontWeights.Bold : FontWeights.Normal);
-                htmlRange.ApplyPropertyValue(TextElement.FontSizeProperty, FontSize);
+                range.ApplyPropertyValue(TextElement.FontFamilyProperty, defaultstyle.FontFamily);
+                range.ApplyPropertyValue(TextElement.ForegroundProperty, defaultstyle.ForeColor);
+                range.ApplyPropertyValue(TextElement.FontStyleProperty, defaultstyle.IsItalic ? FontStyles.Italic : FontStyles.Normal);
+                range.ApplyPropertyValue(TextElement.FontWeightProperty, defaultstyle.IsBold ? FontWeights.Bold : FontWeights.Normal);
+                range.ApplyPropertyValue(TextElement.FontSizeProperty, FontSize);
             }
 
             // begin of processing links and emoticons...
@@ -346,7 +346,7 @@ namespace DragonChat
         /// Attached to every Hyperlink by InsertHyperlink; the address is read from the Tag set
         /// there.
         /// </summary>
-        void h_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        void hyperlink_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
             // Single clicks do nothing; only the second click of a double-click acts.
             if (e.ClickCount != 2) return;
@@ -503,15 +503,15 @@ namespace DragonChat
 
                         // The two-pointer Hyperlink constructor wraps the text already in the
                         // document, so the visible text is exactly the matched address.
-                        Hyperlink h1 = new Hyperlink(position, position.GetPositionAtOffset(link.Length));
-                        h1.Tag = link;
-                        h1.Foreground = Brushes.Blue;
+                        Hyperlink hyperlink = new Hyperlink(position, position.GetPositionAtOffset(link.Length));
+                        hyperlink.Tag = link;
+                        hyperlink.Foreground = Brushes.Blue;
                         // Removes the underline, so links stand out only by their blue colour and
                         // hand cursor.
-                        h1.TextDecorations = null;
-                        h1.Cursor = System.Windows.Input.Cursors.Hand;
+                        hyperlink.TextDecorations = null;
+                        hyperlink.Cursor = System.Windows.Input.Cursors.Hand;
                         // Added for handled events too, as Hyperlink's own handler marks the click handled.
-                        h1.AddHandler(Hyperlink.MouseLeftButtonDownEvent, new System.Windows.Input.MouseButtonEventHandler(h_MouseLeftButtonDown), true);
+                        hyperlink.AddHandler(Hyperlink.MouseLeftButtonDownEvent, new System.Windows.Input.MouseButtonEventHandler(hyperlink_MouseLeftButtonDown), true);
                         // Moves past the link text, so the same address is not matched again.
                         position = position.GetPositionAtOffset(link.Length);
                     }

@@ -70,7 +70,7 @@ namespace DragonChat
             this.voiceAccessMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.denyAccessMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem5 = new System.Windows.Forms.ToolStripSeparator();
-            this.AccessMangerMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.AccessManagerMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.connectToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.disconnectToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -340,7 +340,7 @@ namespace DragonChat
             this.voiceAccessMenu,
             this.denyAccessMenu,
             this.toolStripMenuItem5,
-            this.AccessMangerMenu});
+            this.AccessManagerMenu});
             this.accessToolStripMenuItem.Name = "accessToolStripMenuItem";
             this.accessToolStripMenuItem.Size = new System.Drawing.Size(136, 22);
             this.accessToolStripMenuItem.Text = "Access List";
@@ -378,12 +378,12 @@ namespace DragonChat
             this.toolStripMenuItem5.Name = "toolStripMenuItem5";
             this.toolStripMenuItem5.Size = new System.Drawing.Size(157, 6);
             // 
-            // AccessMangerMenu
+            // AccessManagerMenu
             // 
-            this.AccessMangerMenu.Name = "AccessMangerMenu";
-            this.AccessMangerMenu.Size = new System.Drawing.Size(160, 22);
-            this.AccessMangerMenu.Text = "Access Manager";
-            this.AccessMangerMenu.Click += new System.EventHandler(this.AccessMangerMenu_Click);
+            this.AccessManagerMenu.Name = "AccessManagerMenu";
+            this.AccessManagerMenu.Size = new System.Drawing.Size(160, 22);
+            this.AccessManagerMenu.Text = "Access Manager";
+            this.AccessManagerMenu.Click += new System.EventHandler(this.AccessManagerMenu_Click);
             // 
             // fileToolStripMenuItem
             // 
@@ -602,7 +602,7 @@ namespace DragonChat
         private System.Windows.Forms.ToolStripMenuItem voiceAccessMenu;
         private System.Windows.Forms.ToolStripMenuItem denyAccessMenu;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem5;
-        private System.Windows.Forms.ToolStripMenuItem AccessMangerMenu;
+        private System.Windows.Forms.ToolStripMenuItem AccessManagerMenu;
         private System.Windows.Forms.ToolStripMenuItem kickToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem QuickKickMenu;
         private System.Windows.Forms.ToolStripMenuItem CustomKickMenu;

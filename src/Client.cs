@@ -351,7 +351,7 @@ namespace DragonChat {
                         snick = Nicklist.GetbyNick(word);
                         if (snick != null)
                         {
-                            User u1 = Nicklist.GetbyNick(Nickname);
+                            User me = Nicklist.GetbyNick(Nickname);
                             this.mnuNicklist.Enabled = true;
                             if (snick.Ignore == true)
                             {
@@ -374,12 +374,12 @@ namespace DragonChat {
                             this.ignoreToolStripMenuItem.Enabled = true;
                             this.whisperToolStripMenuItem.Enabled = true;
                             this.denyAccessMenu.Enabled = true;
-                            if (u1.Order > 5)
+                            if (me.Order > 5)
                             {
                                 this.ownerToolStripMenuItem.Enabled = false;
                                 this.ownerAccessMenu.Enabled = false;
                             }
-                            if (u1.Order > 7)
+                            if (me.Order > 7)
                             {
                                 this.hostToolStripMenuItem.Enabled = false;
                                 this.helpOpToolStripMenuItem.Enabled = false;
@@ -388,7 +388,7 @@ namespace DragonChat {
                                 this.banToolStripMenuItem.Enabled = false;
                                 this.accessToolStripMenuItem.Enabled = false;
                             }
-                            if (u1 == snick)
+                            if (me == snick)
                             {
                                 this.ignoreToolStripMenuItem.Enabled = false;
                                 this.whisperToolStripMenuItem.Enabled = false;
@@ -533,7 +533,7 @@ namespace DragonChat {
             {
                 if (lvwNicknames.SelectedItems.Count > 0)
                 {
-                    User u1 = Nicklist.GetbyNick(Nickname);
+                    User me = Nicklist.GetbyNick(Nickname);
                     snick = (User)lvwNicknames.SelectedItems[0].Tag;
                     if (snick.Ignore == true)
                     {
@@ -556,12 +556,12 @@ namespace DragonChat {
                     this.ignoreToolStripMenuItem.Enabled = true;
                     this.whisperToolStripMenuItem.Enabled = true;
                     this.denyAccessMenu.Enabled = true;
-                    if (u1.Order > 5)
+                    if (me.Order > 5)
                     {
                         this.ownerToolStripMenuItem.Enabled = false;
                         this.ownerAccessMenu.Enabled = false;
                     }
-                    if (u1.Order > 7)
+                    if (me.Order > 7)
                     {
                         this.hostToolStripMenuItem.Enabled = false;
                         this.helpOpToolStripMenuItem.Enabled = false;
@@ -570,7 +570,7 @@ namespace DragonChat {
                         this.banToolStripMenuItem.Enabled = false;
                         this.accessToolStripMenuItem.Enabled = false;
                     }
-                    if (u1 == snick)
+                    if (me == snick)
                     {
                         this.ignoreToolStripMenuItem.Enabled = false;
                         this.whisperToolStripMenuItem.Enabled = false;
@@ -1346,13 +1346,13 @@ namespace DragonChat {
             }
 
             string str = text.Substring(slashes);
-                string[] str2 = str.Split(new string[] { " " }, StringSplitOptions.None);
+                string[] items = str.Split(new string[] { " " }, StringSplitOptions.None);
                 string item;
 
-                switch (str2[0].ToUpper())
+                switch (items[0].ToUpper())
                 {
                     case "ME":
-                        item = StripmIRC(string.Join(" ", str2, 1, str2.Length - 1));
+                        item = StripmIRC(string.Join(" ", items, 1, items.Length - 1));
                         this.SendData("WHISPER " + Channel + " " + whisper.Nickname + " :\x0001ACTION " + item + "\x0001");
                         whisper.SetText(Nickname + " " + item, System.Windows.Media.Colors.Purple, false, true);
                         break;
@@ -1360,7 +1360,7 @@ namespace DragonChat {
                         whisper.Clear();
                         break;
                     default:
-                        whisper.SetText("Unsupported whisper command: " + str2[0].ToUpper(), System.Windows.Media.Colors.Gray, false, false);
+                        whisper.SetText("Unsupported whisper command: " + items[0].ToUpper(), System.Windows.Media.Colors.Gray, false, false);
                         break;
                 }
         }
@@ -1386,17 +1386,17 @@ namespace DragonChat {
             }
             else
             {
-                string urlv = MD5Hash(Channel);
+                string section = MD5Hash(Channel);
                 Topic = string.Empty;
                 OnjoinMessage = string.Empty;
                 SetText("\t› You have entered " + Channel, System.Windows.Media.Colors.Gray, false, false);
                 inchan = true;
                 IniFile inih = new IniFile(Application.StartupPath + @"\History.ini");
-                inih.WriteValue(urlv, "Name", Channel);
-                inih.WriteValue(urlv, "LastJoin", GetTimeStamp().ToString());
-                Ownerkey = inih.GetString(urlv, "Ownerkey", string.Empty);
-                Hostkey = inih.GetString(urlv, "Hostkey", string.Empty);
-                Category = inih.GetString(urlv, "Category", string.Empty);
+                inih.WriteValue(section, "Name", Channel);
+                inih.WriteValue(section, "LastJoin", GetTimeStamp().ToString());
+                Ownerkey = inih.GetString(section, "Ownerkey", string.Empty);
+                Hostkey = inih.GetString(section, "Hostkey", string.Empty);
+                Category = inih.GetString(section, "Category", string.Empty);
                 SendData("MODE " + Channel);
                 SendData("WHO " + Channel);
                 inih = null;
@@ -1460,15 +1460,15 @@ namespace DragonChat {
             string omodes = Modes;
             string[] split = omodes.Split(new string[] { " " }, StringSplitOptions.None);
             string nmodes = split[0].Replace("+", "");
-            string lvalue = "0";
+            string limit = "0";
             if (split.Length > 1)
             {
-                lvalue = split[1];
+                limit = split[1];
             }
-            string tvalue = string.Empty;
+            string key = string.Empty;
             if (split.Length > 2)
             {
-                tvalue = split[2];
+                key = split[2];
             }
             string[] targs = value.Split(new string[] { " " }, StringSplitOptions.None);
             SetText("\t› " + nick + " sets mode " + mode + " " + value, System.Windows.Media.Colors.Gray, false, false);
@@ -1589,13 +1589,13 @@ namespace DragonChat {
                                 {
                                     nmodes += achar;
                                 }
-                                tvalue = targs[eat];
+                                key = targs[eat];
                                 eat++;
                             }
                             else
                             {
                                 nmodes = nmodes.Replace(achar.ToString(), "");
-                                tvalue = string.Empty;
+                                key = string.Empty;
                             }
                             break;
                         }
@@ -1607,13 +1607,13 @@ namespace DragonChat {
                                 {
                                     nmodes += achar;
                                 }
-                                lvalue = targs[eat];
+                                limit = targs[eat];
                                 eat++;
                             }
                             else
                             {
                                 nmodes = nmodes.Replace(achar.ToString(), "");
-                                lvalue = "0";
+                                limit = "0";
                             }
                             break;
                         }
@@ -1648,10 +1648,10 @@ namespace DragonChat {
             char[] sorting = nmodes.ToCharArray();
             Array.Sort(sorting);
             nmodes = new string(sorting);
-            Modes = "+" + nmodes + Modes + " " + lvalue;
-            if (tvalue != string.Empty)
+            Modes = "+" + nmodes + Modes + " " + limit;
+            if (key != string.Empty)
             {
-                Modes += " " + tvalue;
+                Modes += " " + key;
             }
             SetTitle();
             if (moderated != smod)
@@ -1674,17 +1674,17 @@ namespace DragonChat {
                 }
                 else
                 {
-                    Regex regex2 = new Regex(@"^\u0001(\S+)(?:\s(.*)?)?\u0001$");
-                    Match match2 = regex2.Match(_text);
-                    if (match2.Success)
+                    Regex ctcpRegex = new Regex(@"^\u0001(\S+)(?:\s(.*)?)?\u0001$");
+                    Match ctcpMatch = ctcpRegex.Match(_text);
+                    if (ctcpMatch.Success)
                     {
-                        if (match2.Groups[1].Value.ToUpper() == "ACTION")
+                        if (ctcpMatch.Groups[1].Value.ToUpper() == "ACTION")
                         {
-                            OnAction(nick, addr, match2.Groups[2].Value);
+                            OnAction(nick, addr, ctcpMatch.Groups[2].Value);
                         }
                         else
                         {
-                            OnCTCPRequest(nick, addr, match2.Groups[1].Value);
+                            OnCTCPRequest(nick, addr, ctcpMatch.Groups[1].Value);
                         }
                     }
                     else
@@ -1738,11 +1738,11 @@ namespace DragonChat {
         private void OnNotice(string nick, string addr, string text)
         {
             string _text = StripStyle(StripmIRC(text));
-            Regex regex2 = new Regex(@"^\u0001(\S+)(?:\s(.*)?)?\u0001$");
-            Match match2 = regex2.Match(_text);
-            if (match2.Success)
+            Regex ctcpRegex = new Regex(@"^\u0001(\S+)(?:\s(.*)?)?\u0001$");
+            Match ctcpMatch = ctcpRegex.Match(_text);
+            if (ctcpMatch.Success)
             {
-                OnCTCPReply(nick, addr, match2.Groups[1].Value, match2.Groups[2].Value);
+                OnCTCPReply(nick, addr, ctcpMatch.Groups[1].Value, ctcpMatch.Groups[2].Value);
             }
             else
             {
@@ -1938,20 +1938,20 @@ namespace DragonChat {
         private void OnQuery(string nick, string addr, string text)
         {
             string _text = StripStyle(StripmIRC(text));
-            Regex regex2 = new Regex(@"^\u0001(\S+)(?:\s(.*)?)?\u0001$");
-            Match match2 = regex2.Match(_text);
-            if (match2.Success)
+            Regex ctcpRegex = new Regex(@"^\u0001(\S+)(?:\s(.*)?)?\u0001$");
+            Match ctcpMatch = ctcpRegex.Match(_text);
+            if (ctcpMatch.Success)
             {
-                if (match2.Groups[1].Value.ToUpper() == "ACTION")
+                if (ctcpMatch.Groups[1].Value.ToUpper() == "ACTION")
                 {
                     if (Nicklist.GetbyNick(nick)?.Ignore != true)
                     {
-                        this.CreateWhisper(nick).SetText(nick + " " + match2.Groups[2].Value, System.Windows.Media.Colors.Purple, false, true);
+                        this.CreateWhisper(nick).SetText(nick + " " + ctcpMatch.Groups[2].Value, System.Windows.Media.Colors.Purple, false, true);
                     }
                 }
                 else
                 {
-                    this.OnCTCPRequest(nick, addr, match2.Groups[1].Value);
+                    this.OnCTCPRequest(nick, addr, ctcpMatch.Groups[1].Value);
                 }
             }
             else
@@ -1981,11 +1981,11 @@ namespace DragonChat {
                     break;
 
                 case "332":
-                    Regex regexs = new Regex(@"^:[^:]*:(.*)$");
-                    Match matchs = regexs.Match(data);
-                    if (matchs.Success)
+                    Regex topicRegex = new Regex(@"^:[^:]*:(.*)$");
+                    Match topicMatch = topicRegex.Match(data);
+                    if (topicMatch.Success)
                     {
-                        Topic = StripmIRC(matchs.Groups[1].Value);
+                        Topic = StripmIRC(topicMatch.Groups[1].Value);
                         ShowTopic(Topic);
                         this.SetTitle();
                     }
@@ -1999,27 +1999,27 @@ namespace DragonChat {
                     break;
 
                 case "352":
-                    User u1 = Nicklist.GetbyNick(msgs[7]);
-                    if (u1 == null)
+                    User whoUser = Nicklist.GetbyNick(msgs[7]);
+                    if (whoUser == null)
                     {
-                        User[] uc = Nicklist.GetUsers();
-                        foreach (User u4 in uc)
+                        User[] users = Nicklist.GetUsers();
+                        foreach (User user in users)
                         {
-                            SetText(msgs[7] + " " + u4.Nickname + " " + u4.ToString());
+                            SetText(msgs[7] + " " + user.Nickname + " " + user.ToString());
                         }
                     }
                     else 
                     {
-                        u1.Address = msgs[4] + "@" + msgs[5];
+                        whoUser.Address = msgs[4] + "@" + msgs[5];
                     }
                     break;
 
                 case "353":
-                    Regex regex3 = new Regex(@"^:[^:]*:(.*)$");
-                    Match match3 = regex3.Match(data);
-                    if (match3.Success)
+                    Regex namesRegex = new Regex(@"^:[^:]*:(.*)$");
+                    Match namesMatch = namesRegex.Match(data);
+                    if (namesMatch.Success)
                     {
-                        string[] members = match3.Groups[1].Value.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] members = namesMatch.Groups[1].Value.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
                         if (flushed)
                         {
                             Nicklist.Clear();
@@ -2027,8 +2027,8 @@ namespace DragonChat {
                         }
                         for (int j = 0; j < members.Length; j++)
                         {
-                            User u2 = new User(members[j].Substring(5), members[j].Substring(0, 4));
-                            Nicklist.Add(u2, moderated);
+                            User member = new User(members[j].Substring(5), members[j].Substring(0, 4));
+                            Nicklist.Add(member, moderated);
                         }
                     }
                     break;
@@ -2045,21 +2045,21 @@ namespace DragonChat {
                     break;
 
                 case "821":
-                    Regex regex4 = new Regex(@"^:([^\40]+)!([^\40]+@[^\40]+)\40(?:821)\40([^\40]+\40)?:(.*)?$");
-                    Match match4 = regex4.Match(data);
-                    if (!match4.Success)
+                    Regex unawayRegex = new Regex(@"^:([^\40]+)!([^\40]+@[^\40]+)\40(?:821)\40([^\40]+\40)?:(.*)?$");
+                    Match unawayMatch = unawayRegex.Match(data);
+                    if (!unawayMatch.Success)
                     {
                         SetText(data);
                     }
                     else
                     {
-                        ListViewItem item = GetItem(match4.Groups[1].Value);
+                        ListViewItem item = GetItem(unawayMatch.Groups[1].Value);
                         if (item != null)
                         {
                             User user = (User)item.Tag;
                             user.Away = false;
                             ChangeIcon(item, user.ImageIndex);
-                            SetText("\t› " + match4.Groups[1].Value + " is no longer marked as away.", Colors.Gray, false, false);
+                            SetText("\t› " + unawayMatch.Groups[1].Value + " is no longer marked as away.", Colors.Gray, false, false);
                         }
                     }
                     break;
@@ -2070,15 +2070,15 @@ namespace DragonChat {
                     {
                         comment = this.StripmIRC(string.Join(" ", msgs, 8, msgs.Length - 8)).Substring(1).Trim();
                     }
-                    AccessEntry aseg = new AccessEntry(msgs[5], msgs[7], msgs[4], msgs[6], comment);
-                    this.AccessEntries.Add(aseg);
+                    AccessEntry entry = new AccessEntry(msgs[5], msgs[7], msgs[4], msgs[6], comment);
+                    this.AccessEntries.Add(entry);
                     this.UpdateAccess();
                     this.SetText("\t› Added [style co:#236B8E;]" + msgs[5] + "[/style] to the channel [style co:#236B8E;]" + msgs[4].ToLower() + "[/style] list.", Colors.Gray, false, false);
                     break;
 
                 case "802":
-                    bool bl = this.AccessEntries.RemoveEntry(msgs[5], msgs[4]);
-                    if (bl)
+                    bool removed = this.AccessEntries.RemoveEntry(msgs[5], msgs[4]);
+                    if (removed)
                     {
                         this.UpdateAccess();
                     }
@@ -2091,13 +2091,13 @@ namespace DragonChat {
                     break;
 
                 case "804":
-                    string comment3 = string.Empty;
+                    string listComment = string.Empty;
                     if (msgs.Length > 8)
                     {
-                        comment3 = this.StripmIRC(string.Join(" ", msgs, 8, msgs.Length - 8)).Substring(1).Trim();
+                        listComment = this.StripmIRC(string.Join(" ", msgs, 8, msgs.Length - 8)).Substring(1).Trim();
                     }
-                    AccessEntry aseh = new AccessEntry(msgs[5], msgs[7], msgs[4], msgs[6], comment3);
-                    this.AccessEntries.Add(aseh);
+                    AccessEntry listEntry = new AccessEntry(msgs[5], msgs[7], msgs[4], msgs[6], listComment);
+                    this.AccessEntries.Add(listEntry);
                     break;
 
                 case "805":
@@ -2105,16 +2105,16 @@ namespace DragonChat {
                     break;
 
                 case "820":
-                    string typ = msgs[4].ToLower();
-                    if (typ == "*")
+                    string level = msgs[4].ToLower();
+                    if (level == "*")
                     {
-                        typ = "access";
+                        level = "access";
                     }
                     else
                     {
-                        typ = "[style co:#236B8E;]" + typ + "[/style]";
+                        level = "[style co:#236B8E;]" + level + "[/style]";
                     }
-                    SetText("\t› You have [style co:#236B8E;]cleared[/style] the channel " + typ + " list.", Colors.Gray, false, false);
+                    SetText("\t› You have [style co:#236B8E;]cleared[/style] the channel " + level + " list.", Colors.Gray, false, false);
                     SendData("ACCESS " + Channel + " LIST");
                     break;
 
@@ -2172,21 +2172,21 @@ namespace DragonChat {
                     break;
 
                 case "822":
-                    Regex regex5 = new Regex(@"^:([^\40]+)!([^\40]+@[^\40]+)\40(?:822)\40([^\40]+\40)?:(.*)?$");
-                    Match match5 = regex5.Match(data);
-                    if (!match5.Success)
+                    Regex awayRegex = new Regex(@"^:([^\40]+)!([^\40]+@[^\40]+)\40(?:822)\40([^\40]+\40)?:(.*)?$");
+                    Match awayMatch = awayRegex.Match(data);
+                    if (!awayMatch.Success)
                     {
                         SetText(data);
                     }
                     else
                     {
-                        ListViewItem item = GetItem(match5.Groups[1].Value);
+                        ListViewItem item = GetItem(awayMatch.Groups[1].Value);
                         if (item != null)
                         {
                             User user = (User)item.Tag;
                             user.Away = true;
                             ChangeIcon(item, user.ImageIndex);
-                            SetText("\t› " + match5.Groups[1].Value + " has been marked as away.", Colors.Gray, false, false);
+                            SetText("\t› " + awayMatch.Groups[1].Value + " has been marked as away.", Colors.Gray, false, false);
                         }
                     }
                     break;
@@ -2421,9 +2421,9 @@ namespace DragonChat {
         public string MD5Hash(string data)
         {
             ASCIIEncoding enc = new ASCIIEncoding();
-            byte[] blah = enc.GetBytes(data);
+            byte[] bytes = enc.GetBytes(data);
             MD5 md5 = new MD5CryptoServiceProvider();
-            return BitConverter.ToString(md5.ComputeHash(blah)).Replace("-", null).ToLower();
+            return BitConverter.ToString(md5.ComputeHash(bytes)).Replace("-", null).ToLower();
         }
         #endregion
         #region Funsies
@@ -2518,9 +2518,9 @@ namespace DragonChat {
                 }
             }
             catch (ObjectDisposedException) { }
-            catch (Exception e2)
+            catch (Exception e)
             {
-                MessageBox.Show(e2.Message, "OnDisconnect");
+                MessageBox.Show(e.Message, "OnDisconnect");
             }
         }
 
@@ -2828,7 +2828,7 @@ namespace DragonChat {
         }
     }
 
-    private void AccessMangerMenu_Click(object sender, EventArgs e)
+    private void AccessManagerMenu_Click(object sender, EventArgs e)
     {
         if (alist == null)
         {
@@ -2844,7 +2844,7 @@ namespace DragonChat {
 
     private string RandomMessage()
     {
-        string poop = string.Empty;
+        string message = string.Empty;
         if (!File.Exists(System.Windows.Forms.Application.StartupPath + @"\RandomKicks.txt"))
         {
             TextWriter tw = new StreamWriter(System.Windows.Forms.Application.StartupPath + @"\RandomKicks.txt");
@@ -2860,20 +2860,20 @@ namespace DragonChat {
         Random rnd = new Random();
         tr.Close();
         tr = new StreamReader(System.Windows.Forms.Application.StartupPath + @"\RandomKicks.txt");
-        int des = rnd.Next(0, max);
+        int chosen = rnd.Next(0, max);
         int pos = 0;
         string line;
         while ((line = tr.ReadLine()) != null)
         {
-            if (pos == des)
+            if (pos == chosen)
             {
-                poop = line;
+                message = line;
                 break;
             }
             pos++;
         }
         tr.Close();
-        return poop;
+        return message;
     }
         #endregion
         #region Do some work

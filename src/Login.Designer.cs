@@ -32,9 +32,9 @@ namespace DragonChat
             this.label2 = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();
             this.label5 = new System.Windows.Forms.Label();
-            this.betweenLbl = new System.Windows.Forms.Label();
+            this.channelLbl = new System.Windows.Forms.Label();
             this.inEmail = new System.Windows.Forms.TextBox();
-            this.inBetween = new System.Windows.Forms.TextBox();
+            this.inChannel = new System.Windows.Forms.TextBox();
             this.reConnect = new System.Windows.Forms.CheckBox();
             this.Password = new System.Windows.Forms.TextBox();
             this.btnLogin = new System.Windows.Forms.Button();
@@ -86,17 +86,17 @@ namespace DragonChat
             this.label5.TabIndex = 6;
             this.label5.Text = "Password";
             // 
-            // betweenLbl
+            // channelLbl
             // 
-            this.betweenLbl.BackColor = System.Drawing.Color.White;
-            this.betweenLbl.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.betweenLbl.ForeColor = System.Drawing.Color.Navy;
-            this.betweenLbl.Location = new System.Drawing.Point(0, 128);
-            this.betweenLbl.Name = "betweenLbl";
-            this.betweenLbl.Size = new System.Drawing.Size(146, 14);
-            this.betweenLbl.TabIndex = 7;
-            this.betweenLbl.Text = "Moves me between:";
-            this.betweenLbl.TextAlign = System.Drawing.ContentAlignment.TopRight;
+            this.channelLbl.BackColor = System.Drawing.Color.White;
+            this.channelLbl.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.channelLbl.ForeColor = System.Drawing.Color.Navy;
+            this.channelLbl.Location = new System.Drawing.Point(0, 128);
+            this.channelLbl.Name = "channelLbl";
+            this.channelLbl.Size = new System.Drawing.Size(146, 14);
+            this.channelLbl.TabIndex = 7;
+            this.channelLbl.Text = "Moves me between:";
+            this.channelLbl.TextAlign = System.Drawing.ContentAlignment.TopRight;
             // 
             // inEmail
             // 
@@ -106,13 +106,13 @@ namespace DragonChat
             this.inEmail.Size = new System.Drawing.Size(150, 20);
             this.inEmail.TabIndex = 2;
             // 
-            // inBetween
+            // inChannel
             // 
-            this.inBetween.BackColor = System.Drawing.SystemColors.Window;
-            this.inBetween.Location = new System.Drawing.Point(150, 127);
-            this.inBetween.Name = "inBetween";
-            this.inBetween.Size = new System.Drawing.Size(150, 20);
-            this.inBetween.TabIndex = 4;
+            this.inChannel.BackColor = System.Drawing.SystemColors.Window;
+            this.inChannel.Location = new System.Drawing.Point(150, 127);
+            this.inChannel.Name = "inChannel";
+            this.inChannel.Size = new System.Drawing.Size(150, 20);
+            this.inChannel.TabIndex = 4;
             // 
             // reConnect
             // 
@@ -161,8 +161,8 @@ namespace DragonChat
             this.Controls.Add(this.label5);
             this.Controls.Add(this.inEmail);
             this.Controls.Add(this.Password);
-            this.Controls.Add(this.betweenLbl);
-            this.Controls.Add(this.inBetween);
+            this.Controls.Add(this.channelLbl);
+            this.Controls.Add(this.inChannel);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.label2);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
@@ -181,9 +181,9 @@ namespace DragonChat
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.Label label5;
-        private System.Windows.Forms.Label betweenLbl;
+        private System.Windows.Forms.Label channelLbl;
         private System.Windows.Forms.TextBox inEmail;
-        private System.Windows.Forms.TextBox inBetween;
+        private System.Windows.Forms.TextBox inChannel;
         private System.Windows.Forms.CheckBox reConnect;
         private System.Windows.Forms.TextBox Password;
         private System.Windows.Forms.Button btnLogin;

@@ -19,19 +19,19 @@ namespace DragonChat
         {
             InitializeComponent();
             this.FormBorderStyle = FormBorderStyle.Fixed3D;
-            this.betweenLbl.Text = "Font:";
+            this.channelLbl.Text = "Font:";
             this.inEmail.Text = DragonChat.Client.Email;
             this.Password.Text = DragonChat.Client.Password;
             if (DragonChat.Client.Channel != string.Empty)
             {
                 this.AcceptButton = btnLogin;
-                this.inBetween.Text = DragonChat.Client.Channel;
-                this.inBetween.ReadOnly = true;
-                inBetween.BackColor = System.Drawing.SystemColors.Control;
+                this.inChannel.Text = DragonChat.Client.Channel;
+                this.inChannel.ReadOnly = true;
+                inChannel.BackColor = System.Drawing.SystemColors.Control;
             }
             else
             {
-                this.inBetween.Text = "DragonInn";
+                this.inChannel.Text = "DragonInn";
             }
 		}
 
@@ -44,14 +44,14 @@ namespace DragonChat
         {
             DragonChat.Client.Email = this.inEmail.Text;
             DragonChat.Client.Password = this.Password.Text;
-            DragonChat.Client.Channel = this.inBetween.Text;
+            DragonChat.Client.Channel = this.inChannel.Text;
             DragonChat.IniFile inih = new DragonChat.IniFile(System.Windows.Forms.Application.StartupPath + @"\DragonChat.ini");
             inih.WriteValue("Settings", "Email", this.inEmail.Text);
             inih.WriteValue("Settings", "Password", this.Password.Text);
-            if (this.inBetween.ReadOnly == false)
+            if (this.inChannel.ReadOnly == false)
             {
-                DragonChat.Client.Channel = this.inBetween.Text;
-                inih.WriteValue("Settings", "Channel", this.inBetween.Text);
+                DragonChat.Client.Channel = this.inChannel.Text;
+                inih.WriteValue("Settings", "Channel", this.inChannel.Text);
             }
             this.Close();
         }

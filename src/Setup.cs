@@ -190,7 +190,7 @@ namespace DragonChat
 		/// Initializes the contents of the components in IDE.
 		private void InitializeComponent()
 		{
-			this.tabFont = new System.Windows.Forms.TabControl();
+			this.tabSettings = new System.Windows.Forms.TabControl();
 			this.tbpAccount = new System.Windows.Forms.TabPage();
 			this.txtPassword = new System.Windows.Forms.TextBox();
 			this.rtbChannel = new System.Windows.Forms.RichTextBox();
@@ -207,17 +207,17 @@ namespace DragonChat
 			this.lblFS = new System.Windows.Forms.Label();
 			this.btnOK = new System.Windows.Forms.Button();
 			this.btnCancel = new System.Windows.Forms.Button();
-			this.tabFont.SuspendLayout();
+			this.tabSettings.SuspendLayout();
 			this.tbpAccount.SuspendLayout();
 			this.tbpFont.SuspendLayout();
 			this.SuspendLayout();
-			this.tabFont.Controls.Add((System.Windows.Forms.Control) this.tbpAccount);
-			this.tabFont.Controls.Add((System.Windows.Forms.Control) this.tbpFont);
-			this.tabFont.Location = new System.Drawing.Point(2, 4);
-			this.tabFont.Name = "tabFont";
-			this.tabFont.SelectedIndex = 0;
-			this.tabFont.Size = new System.Drawing.Size(256, 192);
-			this.tabFont.TabIndex = 0;
+			this.tabSettings.Controls.Add((System.Windows.Forms.Control) this.tbpAccount);
+			this.tabSettings.Controls.Add((System.Windows.Forms.Control) this.tbpFont);
+			this.tabSettings.Location = new System.Drawing.Point(2, 4);
+			this.tabSettings.Name = "tabSettings";
+			this.tabSettings.SelectedIndex = 0;
+			this.tabSettings.Size = new System.Drawing.Size(256, 192);
+			this.tabSettings.TabIndex = 0;
 			this.tbpAccount.Controls.Add((System.Windows.Forms.Control) this.txtPassword);
 			this.tbpAccount.Controls.Add((System.Windows.Forms.Control) this.rtbChannel);
 			this.tbpAccount.Controls.Add((System.Windows.Forms.Control) this.rtbNickname);
@@ -343,14 +343,14 @@ namespace DragonChat
 			this.ClientSize = new System.Drawing.Size(260, 229);
 			this.Controls.Add((System.Windows.Forms.Control) this.btnCancel);
 			this.Controls.Add((System.Windows.Forms.Control) this.btnOK);
-			this.Controls.Add((System.Windows.Forms.Control) this.tabFont);
+			this.Controls.Add((System.Windows.Forms.Control) this.tabSettings);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
 			this.Name = "Setup";
 			this.ShowInTaskbar = false;
 			this.Text = "Setup";
 			this.StartPosition = FormStartPosition.CenterParent;
 			this.Load += new System.EventHandler(this.Setup_Load);
-			this.tabFont.ResumeLayout(false);
+			this.tabSettings.ResumeLayout(false);
 			this.tbpAccount.ResumeLayout(false);
 			this.tbpAccount.PerformLayout();
 			this.tbpFont.ResumeLayout(false);
@@ -446,7 +446,7 @@ namespace DragonChat
 		/// Splitting the program into two parts, the font setting, and the user credential is
 		/// something that is not necessary for the program to work, but adds efficiency and increases
 		/// presentation capabilities.
-		private System.Windows.Forms.TabControl tabFont;
+		private System.Windows.Forms.TabControl tabSettings;
 		/// \brief Tab page housing the account controls.
 		/// 
 		/// The account controls are the password, email, nickname, and room fields. It displays
