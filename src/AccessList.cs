@@ -69,8 +69,7 @@ namespace DragonChat
             // thread and waits for it to finish.
             if (this.lvAccess.InvokeRequired)
             {
-                CmdCallback m = new CmdCallback(UpdateList);
-                this.Invoke(m);
+                this.Invoke(new CmdCallback(UpdateList));
             }
             else
             {

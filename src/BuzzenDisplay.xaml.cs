@@ -430,7 +430,7 @@ namespace DragonChat
                         // pointer.
                         emoticon.Text = string.Empty;
 
-                        Emoticon emo = (Emoticon)mappings[emotKey];
+                        Emoticon emo = mappings[emotKey];
 
                         BitmapImage bmi = new BitmapImage();
                         bmi.BeginInit();
@@ -451,7 +451,7 @@ namespace DragonChat
                         image.Source = bmi;
 
                         //add the image to the UI
-                        InlineUIContainer inlin = new InlineUIContainer(image, position);
+                        new InlineUIContainer(image, position);
                     }
                     else //no match found
                     {

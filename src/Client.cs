@@ -83,10 +83,8 @@ namespace DragonChat {
                     {
                         ff = new FontFamily(rtbOutput.FontFamily.Source);
                     }
-                    string istr = inih.GetString("Settings", "Bold", string.Empty);
-                    bool bold = ((istr == "True") ? true : false);
-                    string eistr = inih.GetString("Settings", "Italic", string.Empty);
-                    bool italic = ((eistr == "True") ? true : false);
+                    bool bold = inih.GetString("Settings", "Bold", string.Empty) == "True";
+                    bool italic = inih.GetString("Settings", "Italic", string.Empty) == "True";
                     InputFont = MakeFont(ff, bold, italic);
                 }
                 string color = inih.GetString("Settings", "Color", string.Empty);
@@ -521,7 +519,7 @@ namespace DragonChat {
                     if (Nickname != snick.Nickname)
                     {
                         dclick = true;
-                        WhisperForm whisper = CreateWhisper(snick.Nickname);
+                        CreateWhisper(snick.Nickname);
                     }
                 }
             }
@@ -809,8 +807,7 @@ namespace DragonChat {
         {
             if (this.InvokeRequired)
             {
-                Client.SetTextCallback method = new Client.SetTextCallback(this.SetTitle);
-                this.Invoke(method, new object[] { text });
+                this.Invoke(new Client.SetTextCallback(this.SetTitle), new object[] { text });
             }
             else
             {
@@ -834,8 +831,7 @@ namespace DragonChat {
         {
             if (!rtbOutput.Dispatcher.CheckAccess())
             {
-                Client.SetTextCallback method = new Client.SetTextCallback(this.Execute);
-                this.Invoke(method, new object[] { command });
+                this.Invoke(new Client.SetTextCallback(this.Execute), new object[] { command });
             }
             else
             {
@@ -1147,8 +1143,7 @@ namespace DragonChat {
         {
             if (lvwNicknames.InvokeRequired)
             {
-                Client.AddUserCallback method = new Client.AddUserCallback(AddName);
-                this.Invoke(method, new object[] { user });
+                this.Invoke(new Client.AddUserCallback(AddName), new object[] { user });
             }
             else
             {
@@ -1201,8 +1196,7 @@ namespace DragonChat {
         {
             if (lvwNicknames.InvokeRequired)
             {
-                Client.SetTextCallback method = new Client.SetTextCallback(DelName);
-                this.Invoke(method, new object[] { value });
+                this.Invoke(new Client.SetTextCallback(DelName), new object[] { value });
             }
             else
             {
@@ -1295,8 +1289,7 @@ namespace DragonChat {
         {
             if (this.InvokeRequired)
             {
-                Client.CreateWhisperCallback method = new Client.CreateWhisperCallback(CreateWhisper);
-                return (WhisperForm)this.Invoke(method, new object[] { nickname });
+                return (WhisperForm)this.Invoke(new Client.CreateWhisperCallback(CreateWhisper), new object[] { nickname });
             }
             else
             {
@@ -1457,8 +1450,7 @@ namespace DragonChat {
             int eat = 0;
             bool sign = false;
             bool smod = moderated;
-            string omodes = Modes;
-            string[] split = omodes.Split(new string[] { " " }, StringSplitOptions.None);
+            string[] split = Modes.Split(new string[] { " " }, StringSplitOptions.None);
             string nmodes = split[0].Replace("+", "");
             string limit = "0";
             if (split.Length > 1)
@@ -1963,7 +1955,6 @@ namespace DragonChat {
         private void OnNumeric(string data)
         {
             string[] msgs = data.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
-            string lnick = String.Empty;
             switch(msgs[1])
             {
                 case "324":
@@ -2709,8 +2700,7 @@ namespace DragonChat {
             KickInputDialog dialog = new KickInputDialog();
             if (dialog.ShowDialog() == DialogResult.OK)
             {
-                string message = dialog.Message;
-                SendData("KICK " + Channel + " " + snick.Nickname + " " + message);
+                SendData("KICK " + Channel + " " + snick.Nickname + " " + dialog.Message);
             }
         }
     }
@@ -2746,7 +2736,6 @@ namespace DragonChat {
             KickInputDialog dialog = new KickInputDialog();
             if (dialog.ShowDialog() == DialogResult.OK)
             {
-                string message = dialog.Message;
                 if (snick.Address == "")
                 {
                     SendData("ACCESS " + Channel + " ADD DENY " + snick.Nickname + "!* 0 : DragonChat[" + snick.Nickname + "]");
@@ -2755,7 +2744,7 @@ namespace DragonChat {
                 {
                     SendData("ACCESS " + Channel + " ADD DENY *!" + snick.Address + " 0 : DragonChat[" + snick.Nickname + "]");
                 }
-                SendData("KICK " + Channel + " " + snick.Nickname + " " + message);
+                SendData("KICK " + Channel + " " + snick.Nickname + " " + dialog.Message);
             }
         }
     }

@@ -36,7 +36,7 @@ namespace DragonChat {
         /// Value Name
         public void WriteValue(string Section,string Key,string Value)
         {
-            long r = WritePrivateProfileString(Section,Key,Value,this.path);
+            WritePrivateProfileString(Section,Key,Value,this.path);
         }
 
         /// <summary>
@@ -83,7 +83,7 @@ namespace DragonChat {
         public string GetString(string Section, string Key, string Def)
         {
             StringBuilder temp = new StringBuilder(5000);
-            int i = GetPrivateProfileString(Section,Key,Def,temp, 5000, this.path);
+            GetPrivateProfileString(Section,Key,Def,temp, 5000, this.path);
             return temp.ToString();
         }
 

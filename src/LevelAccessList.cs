@@ -190,14 +190,14 @@ namespace DragonChat {
             {
                 if (this.Client.IsHost)
                 {
-                    if (lvwAccess.Items[e.Item].Text.ToString() != "OWNER")
+                    if (lvwAccess.Items[e.Item].Text != "OWNER")
                     {
                         if (lvwAccess.Name == "access")
                         {
                             AccessEntry entry = (AccessEntry)lvwAccess.Items[e.Item].Tag;
                             if (this.Client.IsOwner)
                             {
-                                this.Client.SendData("PROP " + Client.Channel + " TIMELIMIT " + lvwAccess.Items[e.Item].Text.ToString() + "[" + this.Client.Encode(entry.Address) + "] " + e.Label);
+                                this.Client.SendData("PROP " + Client.Channel + " TIMELIMIT " + lvwAccess.Items[e.Item].Text + "[" + this.Client.Encode(entry.Address) + "] " + e.Label);
                             }
                             else
                             {
@@ -234,7 +234,7 @@ namespace DragonChat {
         {
             if (lvwAccess.SelectedItems.Count > 0)
             {
-                string address = this.Client.Encode(lvwAccess.SelectedItems[0].SubItems[1].Text.ToString());
+                string address = this.Client.Encode(lvwAccess.SelectedItems[0].SubItems[1].Text);
                 this.Client.SendData("ACCESS " + Client.Channel + " ADD " + level + " " + address + " 0 :");
             }
         }

@@ -14,8 +14,7 @@ namespace DragonChat
 		public static string ping(String to,String nick)
 		{
 			// Example: ping("srv","bob") gives "PING srv bob" followed by CR LF.
-			String u="PING "+to+" "+nick+(char)13+(char)10;
-			return u;
+			return "PING "+to+" "+nick+(char)13+(char)10;
 		}
 
 		public static string pong(String id,String nick)
@@ -33,9 +32,7 @@ namespace DragonChat
 
         public static string privateMsg(String text, String to)
         {
-            String privMsg;
-            privMsg = "PRIVMSG " + to + " :" + text + (char)13 + (char)10;
-            return privMsg;
+            return "PRIVMSG " + to + " :" + text + (char)13 + (char)10;
         }
 
         public static string finger(string nick,string to)
@@ -46,9 +43,7 @@ namespace DragonChat
         }
         public static string globalMesg(String text)
         {
-            String globalMsg;
-            globalMsg = "PRIVMSG :" + text + "\x0F"+(char)13 + (char)10;
-            return globalMsg;
+            return "PRIVMSG :" + text + "\x0F"+(char)13 + (char)10;
         }
 
         public static string joinChannel(int version, String channel)
@@ -70,28 +65,22 @@ namespace DragonChat
 
         public static string userLogin(String nick, String fullName)
         {
-            string userString;
             // Example: userLogin("bob","Bob Smith") gives " bob 8 * :Bob Smith" plus CR LF; the
             // line begins with a space and has no command word of its own.
-            userString = " " + nick + " 8 * :" + fullName + (char)13 + (char)10;
-            return userString;
+            return " " + nick + " 8 * :" + fullName + (char)13 + (char)10;
         }
 
         public static string userLogin(String nick, String fullName, String channel)
         {
-            string userString;
             // Same shape as above, with "#" plus channel in place of '*'.
-            userString = " " + nick + " 8 #" + channel + " :" + fullName + (char)13 + (char)10;
-            return userString;
+            return " " + nick + " 8 #" + channel + " :" + fullName + (char)13 + (char)10;
         }
 
 		public static string userLogin(String nick, String fullName, string channel,int mode)
 		{
-			string userString;
 			// The mode is written as a decimal number, so mode 0 gives " bob 0 #lobby :Bob Smith"
 			// plus CR LF.
-			userString = " " + nick + " "+mode+" #" + channel + " :" + fullName + (char)13 + (char)10;
-			return userString;
+			return " " + nick + " "+mode+" #" + channel + " :" + fullName + (char)13 + (char)10;
 		}
 		/* modes:
 		 * 8=invisible
@@ -103,22 +92,14 @@ namespace DragonChat
 
         public static string nickLogin(String nick)
         {
-            string nickString;
-            nickString = "NICK " + nick + (char)13 + (char)10;
-            return nickString;
+            return "NICK " + nick + (char)13 + (char)10;
         }
 
         // NickName try to login, he must do this before he join the Chat Server.
         public static String nickLogin(String nick, String channel)
         {
-
-            String nickString;
-
             // Nick and channel are joined by '#' with no space, and no CR LF is appended.
-            nickString = "NICK " + nick + "#" + channel;
-
-            return nickString;
-
+            return "NICK " + nick + "#" + channel;
         }
 
     }
