@@ -2934,7 +2934,7 @@ namespace DragonChat {
         public double GetTimeStamp()
         {
             DateTime date = DateTime.Now;
-            return (date.ToUniversalTime().Ticks - 621355968000000000L) / 10000000L;
+            return (date.ToUniversalTime().Ticks - 621355968000000000L) / TimeSpan.TicksPerSecond;
         }
 
         public DateTime GetDateTime(double timestamp)
